@@ -24,6 +24,7 @@ namespace CharacterFixer
         {
             instance = this;
             Log.Init(Logger);
+            PluginConfig.Init(Config);
             // Blocks until the rule set is loaded, so the rules can be patched before anything
             // reads them during startup.
             var commandoAY = Addressables.LoadAssetAsync<ItemDisplayRuleSet>(RoR2_Base_Commando.idrsCommando_asset).WaitForCompletion();

@@ -35,9 +35,9 @@ namespace CharacterFixer
 
         public static void Init(ConfigFile cfg)
         {
+            EnableDebugMode = cfg.BindOption("Advanced", "Enable Debug Mode", "Enables debug logging", false);
             // The menu entry is only set up when the options mod is loaded.
             if (BepInEx.Bootstrap.Chainloader.PluginInfos.ContainsKey("com.rune580.riskofoptions")) InitRoO();
-            EnableDebugMode = cfg.BindOption("Advanced", "Enable Debug Mode", "Enables debug logging", false);
         }
     }
 }

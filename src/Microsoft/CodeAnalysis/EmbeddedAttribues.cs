@@ -14,6 +14,7 @@ namespace System.Runtime.CompilerServices
     [System.AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
     internal sealed partial class RefSafetyRulesAttribute : System.Attribute
     {
+        public readonly int Version;
         /// <summary>
         /// The constructor argument is kept as the attribute's Version.
         /// </summary>
