@@ -27,12 +27,12 @@ namespace CharacterFixer
             PluginConfig.Init(Config);
             // Blocks until the rule set is loaded, so the rules can be patched before anything
             // reads them during startup.
-            var commandoAY = Addressables.LoadAssetAsync<ItemDisplayRuleSet>(RoR2_Base_Commando.idrsCommando_asset).WaitForCompletion();
-            for (int i = 0; i < commandoAY.keyAssetRuleGroups.Length; i++)
+            var commandoRuleSet = Addressables.LoadAssetAsync<ItemDisplayRuleSet>(RoR2_Base_Commando.idrsCommando_asset).WaitForCompletion();
+            for (int i = 0; i < commandoRuleSet.keyAssetRuleGroups.Length; i++)
             {
                 // Taken by ref because the groups are structs; a copy would drop the assignment
                 // below.
-                ref var keyAssetRuleGroup = ref commandoAY.keyAssetRuleGroups[i];
+                ref var keyAssetRuleGroup = ref commandoRuleSet.keyAssetRuleGroups[i];
                 for (int j = 0; j < keyAssetRuleGroup.displayRuleGroup.rules.Length; j++)
                 {
                     ref var displayRule = ref keyAssetRuleGroup.displayRuleGroup.rules[j];
