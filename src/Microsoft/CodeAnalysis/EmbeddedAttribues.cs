@@ -18,6 +18,6 @@ namespace System.Runtime.CompilerServices
         /// <summary>
         /// The constructor argument is kept as the attribute's Version.
         /// </summary>
-        public RefSafetyRulesAttribute(int a) => Version = a;
+        public RefSafetyRulesAttribute(int version) => Version = version;
     }
 }
