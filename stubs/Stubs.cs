@@ -102,9 +102,9 @@ namespace RiskOfOptions
 {
     public static class ModSettingsManager
     {
-        public static string Description, ModGuid, ModName;
+        public static string Description, ModGuid;
         public static Sprite Icon;
-        public static void SetModDescription(string description, string modGuid, string modName) => (Description, ModGuid, ModName) = (description, modGuid, modName);
+        public static void SetModDescription(string description, string modGuid, string modName) => (Description, ModGuid) = (description, modGuid);
         public static void SetModIcon(Sprite sprite) => Icon = sprite;
     }
 }
